@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace Obsalin
+{
+    public class FrmWithCallBack : Form { }
+}

@@ -1,0 +1,24 @@
+using Sunny.UI;
+
+namespace Obsalin
+{
+    public class TranslationTexts : BaseConfig<TranslationTexts>
+    {
+        public string Start { get; set; } = "Start";
+        public string Stop { get; set; } = "Stop";
+        public string Options { get; set; } = "Options";
+        public string Filters { get; set; } = "Filters";
+        public string Login { get; set; } = "Login";
+        public string Username { get; set; } = "Username";
+        public string Password { get; set; } = "Password";
+        public string IsSaveOnlyHasPhone { get; set; } = "Save only sellers with a phone";
+        public string Interval { get; set; } = "Interval";
+        public string GetList { get; set; } = "Get list";
+        public string GetDetail { get; set; } = "Get detail";
+        public string NextPage { get; set; } = "Next page";
+        public string Seconds { get; set; } = "seconds";
+        public string FilterBlockedUrls { get; set; } = "Blocked URLs";
+        public string ResetDefault { get; set; } = "Reset to default";
+        public string PhoneInitial { get; set; } = "Phone numbers must start with one of these";
+    }
+}
