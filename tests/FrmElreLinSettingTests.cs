@@ -51,6 +51,30 @@ public partial class FrmElreLinTests
     }
 
     [Fact]
+    public void OkWithANonNumericIntervalShowsTheErrorAndKeepsTheSettings()
+    {
+        using var form = Open(new { Cfg = new { Username = "budi", IntervalListMin = 2 } });
+        var shown = false;
+        using var closer = new Timer { Interval = 50, Enabled = true };
+        closer.Tick += (sender, e) =>
+        {
+            var box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => !(f is FrmElreLin || f is FrmElreLinSetting));
+            if (box != null) { shown = true; box.Close(); }
+            else if (shown) { closer.Stop(); Get<Button>(Application.OpenForms.OfType<FrmElreLinSetting>().Single(), "btnCancel").PerformClick(); }
+        };
+
+        Options(form, dialog =>
+        {
+            Type(dialog, "Username", "ani");
+            Type(dialog, "IntervalListMin", "3");
+            Type(dialog, "IntervalDetailMax", "x");
+        });
+
+        Assert.True(shown);
+        Assert.Equal(("budi", 2), (Session(form).Cfg.Username, Session(form).Cfg.IntervalListMin));
+    }
+
+    [Fact]
     public void ResetShowsTheDefaultsAndPhoneFormatPreviewsTheInitials()
     {
         using var form = Open(new { Cfg = new { IntervalListMax = 9, FilterUrls = "x*" } });

@@ -209,7 +209,7 @@ public partial class FrmElreLin : FrmWithCallBack
         timerSaveSetting.Enabled = false;
         timerSaveToDb.Enabled = false;
         // LastUpdate is set before SaveSession so the saved session includes it.
-        Session.LastUpdate = DateTime.Now;
+        Session.LastUpdate = DateTime.UtcNow;
         SaveSession(false);
     }
 

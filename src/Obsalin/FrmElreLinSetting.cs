@@ -159,6 +159,10 @@ namespace Obsalin
 				{
 					FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
 				}
+				foreach (UITextBox interval in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax })
+				{
+					Convert.ToInt32(interval.Text);
+				}
 				step = 3;
 				Session.Cfg.Username = Username.Text;
 				Session.Cfg.Password = Password.Text.EncryptRSA("");
@@ -170,12 +174,14 @@ namespace Obsalin
 				Session.Cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
 				Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
 				Session.Cfg.FilterUrls = FilterUrls.Text;
-				Session.LastUpdate = DateTime.Now;
+				Session.LastUpdate = DateTime.UtcNow;
 			}
 			catch (Exception ex)
 			{
 				string msg = $"Step:{step}, Error:{ex.Message}";
 				App.Debug(msg);
+				MessageBox.Show(this, ex.Message, Text);
+				DialogResult = DialogResult.None;
 			}
 		}
 
