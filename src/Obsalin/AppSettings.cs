@@ -4,29 +4,29 @@ namespace Obsalin
     public class AppSettings
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string ap;//PhoneFormat
+        private string phoneFormat;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string aq;//FilterPhoneInitial
+        private string filterPhoneInitial;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string ar;//Username
+        private string username;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string at;//Password
+        private string password;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private bool au;//IsSaveOnlyHasPhone
+        private bool isSaveOnlyHasPhone;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int av;//IntervalListMin
+        private int intervalListMin;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int aw;//IntervalListMax
+        private int intervalListMax;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int ax;//IntervalNextPageMin
+        private int intervalNextPageMin;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int ay;//IntervalNextPageMax
+        private int intervalNextPageMax;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int az;//IntervalDetailMin
+        private int intervalDetailMin;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int ba;//IntervalDetailMax
+        private int intervalDetailMax;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string bb;//FilterUrls
+        private string filterUrls;
 
         #region Properties
 
@@ -35,132 +35,132 @@ namespace Obsalin
         {
             get
             {
-                return this.ap;
+                return this.phoneFormat;
             }
             set
             {
-                this.ap = value;
+                this.phoneFormat = value;
             }
         }
         public string FilterPhoneInitial
         {
             get
             {
-                return this.aq;
+                return this.filterPhoneInitial;
             }
             set
             {
-                this.aq = value;
+                this.filterPhoneInitial = value;
             }
         }
         public string Username
         {
             get
             {
-                return this.ar;
+                return this.username;
             }
             set
             {
-                this.ar = value;
+                this.username = value;
             }
         }
         public string Password
         {
             get
             {
-                return this.at;
+                return this.password;
             }
             set
             {
-                this.at = value;
+                this.password = value;
             }
         }
         public bool IsSaveOnlyHasPhone
         {
             get
             {
-                return this.au;
+                return this.isSaveOnlyHasPhone;
             }
             set
             {
-                this.au = value;
+                this.isSaveOnlyHasPhone = value;
             }
         }
         public int IntervalListMin
         {
             get
             {
-                return this.av;
+                return this.intervalListMin;
             }
             set
             {
-                this.av = value;
+                this.intervalListMin = value;
             }
         }
         public int IntervalListMax
         {
             get
             {
-                return this.aw;
+                return this.intervalListMax;
             }
             set
             {
-                this.aw = value;
+                this.intervalListMax = value;
             }
         }
         public int IntervalNextPageMin
         {
             get
             {
-                return this.ax;
+                return this.intervalNextPageMin;
             }
             set
             {
-                this.ax = value;
+                this.intervalNextPageMin = value;
             }
         }
         public int IntervalNextPageMax
         {
             get
             {
-                return this.ay;
+                return this.intervalNextPageMax;
             }
             set
             {
-                this.ay = value;
+                this.intervalNextPageMax = value;
             }
         }
         public int IntervalDetailMin
         {
             get
             {
-                return this.az;
+                return this.intervalDetailMin;
             }
             set
             {
-                this.az = value;
+                this.intervalDetailMin = value;
             }
         }
         public int IntervalDetailMax
         {
             get
             {
-                return this.ba;
+                return this.intervalDetailMax;
             }
             set
             {
-                this.ba = value;
+                this.intervalDetailMax = value;
             }
         }
         public string FilterUrls
         {
             get
             {
-                return this.bb;
+                return this.filterUrls;
             }
             set
             {
-                this.bb = value;
+                this.filterUrls = value;
             }
         }
         #endregion
