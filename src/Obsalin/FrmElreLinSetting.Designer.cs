@@ -74,7 +74,7 @@ namespace Obsalin
 
 			ClientSize = new System.Drawing.Size(640, 420);
 			StartPosition = FormStartPosition.CenterParent;
-			Load += FrmInstagramSetting_Load;
+			Load += FrmElreLinSetting_Load;
 			PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
 			FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
 			IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

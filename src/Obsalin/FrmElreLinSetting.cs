@@ -105,7 +105,7 @@ namespace Obsalin
 			}
 		}
 
-		private void FrmInstagramSetting_Load(object sender, EventArgs e)
+		private void FrmElreLinSetting_Load(object sender, EventArgs e)
 		{
 			SetCfg(Session.Cfg);
 			SdhInit = true;
@@ -114,8 +114,7 @@ namespace Obsalin
 
 		private void BtnReset_Click(object sender, EventArgs e)
 		{
-			AppSettings cfg = new AppSettings();
-			SetCfg(cfg);
+			SetCfg(new AppSettings());
 		}
 
 		private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -178,8 +177,7 @@ namespace Obsalin
 			}
 			catch (Exception ex)
 			{
-				string msg = $"Step:{step}, Error:{ex.Message}";
-				App.Debug(msg);
+				App.Debug($"Step:{step}, Error:{ex.Message}");
 				MessageBox.Show(this, ex.Message, Text);
 				DialogResult = DialogResult.None;
 			}
@@ -240,33 +238,28 @@ namespace Obsalin
 			string phone = "";
 			try
 			{
-				FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("	", "");
+				FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("\t", "");
 				Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
 				if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
 				{
-					string phoneFormat = PhoneFormat.Text;
-					string startFormat = StringHelper.GetBetween(phoneFormat, "-", "*");
+					string startFormat = StringHelper.GetBetween(PhoneFormat.Text, "-", "*");
 					if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
 					{
-						string text = FilterPhoneInitial.Text;
-						string delimiter = ",";
-						StringSplitOptions options = StringSplitOptions.None;
-						IEnumerable<string> lst = text.Split(delimiter, options).ToList();
+						IEnumerable<string> lst = FilterPhoneInitial.Text.Split(",", StringSplitOptions.None);
 						List<string> phoneNumbers = new List<string>();
 						foreach (string num in lst)
 						{
 							phoneNumbers.Add(startFormat + num + "-");
 						}
-						phone = string.Join("	", phoneNumbers);
+						phone = string.Join("\t", phoneNumbers);
 					}
 				}
 			}
 			catch (Exception ex)
 			{
-				string msg = "" + ex.Message;
-				App.Debug(msg);
+				App.Debug(ex.Message);
 			}
-			FilterPhoneInitialInfo.Text = phone + "	" + BaseConfig<TranslationTexts>.Current.PhoneInitial;
+			FilterPhoneInitialInfo.Text = phone + "\t" + BaseConfig<TranslationTexts>.Current.PhoneInitial;
 		}
 
 		protected override void Dispose(bool disposing)
