@@ -64,7 +64,7 @@ namespace Obsalin
 					options.Controls.Add(rows[row][column], column, row);
 				}
 			}
-			options.SetColumnSpan(IsSaveOnlyHasPhone, 5);
+			options.SetColumnSpan(IsSaveOnlyHasPhone, options.ColumnCount);
 			TabOptions.Controls.Add(options);
 			TabFilters.Controls.Add(FilterUrls);
 			TabFilters.Controls.Add(LblFilterUrls);
